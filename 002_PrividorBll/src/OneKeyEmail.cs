@@ -1,0 +1,11 @@
+using System.Data.SqlClient;
+
+namespace Prividor.Bll
+{
+    public class OneKeyEmail
+    {
+        public void oneKeyEmail(object obj)
+        {
+        }
+    }
+}
