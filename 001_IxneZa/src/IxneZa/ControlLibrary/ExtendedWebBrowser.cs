@@ -25,6 +25,8 @@ namespace IxneZa.ControlLibrary
 
         Events.DragDropEventArgs dragDropEventArgs;
 
+        Events.ContextMenuEventArgs contextMenuEventArgs;
+
         /// <summary>
         /// The default drop target MSHTML hands over in GetDropTarget; every drag callback forwards
         /// to it, so it must be set before the first drag reaches this control.
@@ -59,11 +61,12 @@ namespace IxneZa.ControlLibrary
             ICustomDoc doc = this.Document.DomDocument as ICustomDoc;
             doc.SetUIHandler(this);
 
-            // Event-args objects are created once and reused for every drag callback;
+            // Event-args objects are created once and reused for every drag and context-menu callback;
             // SetParameters resets their fields each time.
             dragEnterEventArgs = new Events.DragEnterEventArgs();
             dragOverEventArgs = new Events.DragOverEventArgs();
             dragDropEventArgs = new Events.DragDropEventArgs();
+            contextMenuEventArgs = new Events.ContextMenuEventArgs();
         }
 
         protected override void Dispose(bool disposing)
@@ -90,6 +93,7 @@ namespace IxneZa.ControlLibrary
         public event Events.DragOverEventHander ExDragOver;
         public event Events.DragLeaveEventHander ExDragLeave;
         public event Events.DragDropEventHander ExDragDrop;
+        public event Events.ContextMenuEventHander ExContextMenu;
 
         #region properties
 
@@ -257,6 +261,16 @@ namespace IxneZa.ControlLibrary
 
         void IDocHostUIHandler.ShowContextMenu(uint dwID, ref tagPOINT ppt, object pcmdtReserved, object pdispReserved)
         {
+            if (ExContextMenu != null)
+            {
+                contextMenuEventArgs.SetParameters((NativeMethods.WB_CONTEXTMENU_TYPES)dwID, new Point(ppt.x, ppt.y), pdispReserved);
+                ExContextMenu(this, contextMenuEventArgs);
+
+                // Returning normally tells MSHTML the host has handled the menu, so it shows none.
+                if (!contextMenuEventArgs.displaydefault)
+                    return;
+            }
+            // MSHTML shows its own menu.
             throw new COMException("E_NOTIMPL", E_NOTIMPL);
         }
 
