@@ -15,7 +15,7 @@ namespace Prividor.Bll
 
         public static string getRootUrl(string str)
         {
-            return "";
+            return Utility.GetRootUrl(str);
         }
     }
 }

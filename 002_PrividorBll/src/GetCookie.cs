@@ -14,7 +14,7 @@ namespace Prividor.Bll
 
         public static string getAgentName()
         {
-            return "";
+            return "Mozilla/4.0 (compatible; MSIE 8.0; Windows NT 6.1)";
         }
     }
 }

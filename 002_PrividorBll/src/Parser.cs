@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Net;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 
@@ -22,30 +24,44 @@ namespace Prividor.Bll
 
         public static string[] extractLinkss(string url, string htmlStr)
         {
-
-                return new string [1];
+            return extractLinks(url, htmlStr);
         }
 
-
-
-
+        /// <summary>
+        /// The link made absolute when regexCommonUrlFormat accepts it, else "".
+        /// </summary>
         public static string UrlFilter(string baseUri, string url, string rootUrl)
         {
-            return "";
-           
+            Utility.Normalize(baseUri, rootUrl, ref url);
+            return regexCommonUrlFormat.IsMatch(url) ? url : "";
         }
 
+        /// <summary>
+        /// Downloads the page at uri, sending GetCookie.getAgentName() as the User-Agent.
+        /// </summary>
         public static string[] GetLinks(string uri)
         {
-            return new string [1];
+            using (WebClient client = new WebClient())
+            {
+                client.Headers[HttpRequestHeader.UserAgent] = GetCookie.getAgentName();
+                return extractLinks(uri, client.DownloadString(uri));
+            }
         }
 
+        /// <summary>
+        /// Every href of the page at url that UrlFilter keeps, each link once, in page order.
+        /// </summary>
         public static string[] extractLinks(string url, string htmlStr)
         {
-            
-            
-                return new string [1];
-            
+            string baseUri = Utility.GetBaseUri(url), rootUrl = Utility.GetRootUrl(url);
+            List<string> links = new List<string>();
+            foreach (Match match in hrefUrl.Matches(htmlStr))
+            {
+                string link = UrlFilter(baseUri, match.Groups[1].Value, rootUrl);
+                if (link != "" && !links.Contains(link))
+                    links.Add(link);
+            }
+            return links.ToArray();
         }
 
 
@@ -57,8 +73,7 @@ namespace Prividor.Bll
 
         public static string UrlNormalizer(string url, string fromPageUrl)
         {
-
-            return "";
+            return UrlFilter(Utility.GetBaseUri(fromPageUrl), url, Utility.GetRootUrl(fromPageUrl));
         }
     }
 }

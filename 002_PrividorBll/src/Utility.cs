@@ -1,4 +1,6 @@
+using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Security.Cryptography;
 
 namespace Prividor.Bll
@@ -26,31 +28,47 @@ namespace Prividor.Bll
             return sb.ToString();
         }
 
+        /// <summary>
+        /// Makes a link found on a page absolute: a link with a scheme is kept, one starting with
+        /// '/' joins rootUrl, any other joins baseUri. The #fragment is dropped; a link that was
+        /// only a fragment becomes "".
+        /// </summary>
         public static void Normalize(string baseUri, string rootUrl, ref string strUri)
         {
+            int fragment = strUri.IndexOf('#');
+            if (fragment >= 0)
+                strUri = strUri.Substring(0, fragment);
 
-            return;
+            if (strUri.Length == 0 || Regex.IsMatch(strUri, "^[a-z][a-z0-9+.-]*:", RegexOptions.IgnoreCase))
+                return;
+
+            strUri = new Uri(new Uri(strUri.StartsWith("/") ? rootUrl : baseUri), strUri).AbsoluteUri;
         }
 
         public static void Normalize(ref string strUri, string rootUrl)
         {
-
-            return;
+            Normalize(rootUrl, rootUrl, ref strUri);
         }
 
+        /// <summary>
+        /// The folder of the page that strUri names, ending in '/'.
+        /// </summary>
         public static string GetBaseUri(string strUri)
         {
-               return "";
+            return new Uri(new Uri(strUri), "./").AbsoluteUri;
         }
 
+        /// <summary>
+        /// Scheme and host, and the port when it is not the scheme's default, with no trailing '/'.
+        /// </summary>
         public static string GetRootUrl(string url)
         {
-               return "";
+            return new Uri(url).GetLeftPart(UriPartial.Authority);
         }
 
         public static string getRootUrl(string str)
         {
-            return "";
+            return GetRootUrl(str);
         }
     }
 }
