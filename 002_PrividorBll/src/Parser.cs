@@ -13,6 +13,8 @@ namespace Prividor.Bll
 
         public static Regex regexUrlFromExite = new Regex("<li><a href=\"/(http://.*?)\" class", RegexOptions.IgnoreCase);
 
+        public static Regex regexEmail = new Regex("[\\w.+-]+@[\\w-]+(?:\\.[\\w-]+)+");
+
         public static Regex regexCommonUrlFormat = new Regex("^http://.*?", RegexOptions.IgnoreCase);
 
         private static Regex regexWordSpoor = new Regex("<w:");
