@@ -8,14 +8,13 @@ namespace Prividor.Bll
     public class Utility
     {
         /// <summary>
-        /// UTF8Encoding.Default is Encoding.Default, the system ANSI code page. Non-ASCII URLs can
-        /// therefore hash differently on other machines.
+        /// The MD5 of the URL's UTF-8 bytes, so every character counts on every machine.
         /// </summary>
         public static string Hash(string url)
         {
 
             MD5 md5 = new MD5CryptoServiceProvider();
-            byte[] md5Bytes = md5.ComputeHash(UTF8Encoding.Default.GetBytes(url));
+            byte[] md5Bytes = md5.ComputeHash(Encoding.UTF8.GetBytes(url));
 
             // MD5 gives 16 bytes, and each becomes two uppercase hex digits, so the result is
             // always 32 characters.
