@@ -33,10 +33,10 @@ namespace IxneZa.ControlLibrary
         /// </summary>
         MsHtmHstInterop.IDropTarget pDropTarget;
         /// <summary>
-        /// slient backs the Silent property; these three flags are only stored and are read nowhere
+        /// silent backs the Silent property; these three flags are only stored and are read nowhere
         /// in this class.
         /// </summary>
-        bool registerAsDropTarget = true, registerAsBrowser = true, slient = true, isDragToInputBox;
+        bool registerAsDropTarget = true, registerAsBrowser = true, silent = true, isDragToInputBox;
 
         //eventsglue
         System.Windows.Forms.AxHost.ConnectionPointCookie cookie;
@@ -105,8 +105,8 @@ namespace IxneZa.ControlLibrary
 
         public bool Silent
         {
-            get { return slient; }
-            set { slient = value; }
+            get { return silent; }
+            set { silent = value; }
         }
 
         public bool RegisterAsBrowser
@@ -344,7 +344,7 @@ namespace IxneZa.ControlLibrary
         public void DragOver(uint grfKeyState, _POINTL pt, ref uint pdwEffect)
         {
             // Keeps the caller's effect so it can be restored when MSHTML rejects the position.
-            uint i = pdwEffect;
+            uint effect = pdwEffect;
             pDropTarget.DragOver(grfKeyState, pt, ref pdwEffect);
 
             // A non-zero effect from MSHTML means the page itself accepts the drop here (for
@@ -352,20 +352,20 @@ namespace IxneZa.ControlLibrary
             if (pdwEffect > 0)
             {
                 isDragToInputBox = true;
-                i = 0;
+                effect = 0;
             }
             else
             {
                 isDragToInputBox = false;
                 // Where the page refuses the drop, the original effect is restored so the host can
                 // still accept it.
-                pdwEffect = i;
+                pdwEffect = effect;
             }
 
             if (ExDragOver != null)
             {
                 Point p = new Point(pt.x, pt.y);
-                dragOverEventArgs.SetParameters(grfKeyState, p, i);
+                dragOverEventArgs.SetParameters(grfKeyState, p, effect);
                 ExDragOver(this, dragOverEventArgs);
                 if (dragOverEventArgs.handled)
                     pdwEffect = dragOverEventArgs.pdwEffect;

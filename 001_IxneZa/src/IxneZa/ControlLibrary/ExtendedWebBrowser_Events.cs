@@ -6,7 +6,7 @@ namespace IxneZa.ControlLibrary
 {
     public partial class ExtendedWebBrowser
     {
-        #region WebBrowserExyendedEvents
+        #region WebBrowserExtendedEvents
         /// <summary>
         /// COM event sink for DWebBrowserEvents2; StandardOleMarshalObject makes calls arrive
         /// through standard marshaling instead of the free-threaded marshaler.
